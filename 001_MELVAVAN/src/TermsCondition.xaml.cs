@@ -1,0 +1,32 @@
+namespace MELVAVAN
+{
+	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
+	public partial class TermsCondition : global::Xamarin.Forms.ContentPage
+	{
+		
+		public TermsCondition ()
+		{
+			InitializeComponent ();
+			BindingContext = new TermsConditionViewModel(Navigation);
+			// Handler ignores the event argument and rereads Checked, keeping the button in step
+			// with each toggle.
+			chkCheckbox.CheckedChanged += Button_OnClicked;
+
+            // Starts disabled so the bound command cannot run until the checkbox is ticked; the
+            // XAML sets no initial enabled state.
+            acceptBtn.IsEnabled = false;
+
+		}
+        async void Button_OnClicked(object sender, bool e)
+        {
+            if (chkCheckbox.Checked)
+            {
+                acceptBtn.IsEnabled = true;
+            }
+            else
+            {
+                acceptBtn.IsEnabled = false;
+            }
+        }
+	}
+}
