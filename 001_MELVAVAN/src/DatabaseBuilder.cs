@@ -126,7 +126,7 @@ namespace MELVAVAN
     /// <param name="AcceptTermsConditions">Accept terms conditions.</param>
     public static void UpdateLoginInfo(string AcceptTermsConditions)
     {
-        GetDbConnection().Update(GetDbConnection().Table<Users>().Where(p => p.AcceptTermsConditions == AcceptTermsConditions));
+        GetDbConnection().Execute("UPDATE Users SET AcceptTermsConditions = ?", AcceptTermsConditions);
     }
         
    }

@@ -14,6 +14,17 @@ namespace MELVAVAN
         TData Data { get; set; }
     }
 
+    public class Result<TData> : IResult<TData>
+    {
+        public bool IsSuccess { get { return Status == ResultStatus.Success; } }
+
+        public string Message { get; set; }
+
+        public ResultStatus Status { get; set; }
+
+        public TData Data { get; set; }
+    }
+
     /// <summary>
     /// Explicit values keep Error as 0, the default for an unset status.
     /// </summary>

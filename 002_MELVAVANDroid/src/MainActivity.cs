@@ -65,7 +65,7 @@ namespace MELVAVAN.Droid
             // a new one.
             instanceId.DeleteInstanceId();
             var refreshedToken = instanceId.Token;
-            instanceId.GetToken(GetString(Resource.String.gcm_defaultSenderId), FirebaseMessaging.InstanceIdScope);
+            DatabaseBuilder.SavePushNotificationInfo(new PushNotificationModel { ResistrationToken = instanceId.GetToken(GetString(Resource.String.gcm_defaultSenderId), FirebaseMessaging.InstanceIdScope) });
             // Every registered device joins the same "all" topic, so one message sent to that
             // topic reaches all of them.
             FirebaseMessaging.Instance.SubscribeToTopic("all");
