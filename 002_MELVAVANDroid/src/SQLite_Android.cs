@@ -13,7 +13,7 @@ namespace MELVAVAN.Droid
     {
         public SQLiteConnection GetConnection()
         {
-            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MELVAVAN.db3");
+            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), "MELVAVAN.db3");
             return new SQLiteConnection(path);
         }
     }

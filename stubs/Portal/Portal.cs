@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
 
 public class Portal
 {
@@ -24,7 +25,9 @@ public class Portal
 	public Portal(string address)
 	{
 		var question = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "question.json")));
-		App = WebApplication.Create();
+		var builder = WebApplication.CreateBuilder();
+		builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
+		App = builder.Build();
 		App.Urls.Add(address);
 
 		App.MapGet("/api/users", () => Users);
