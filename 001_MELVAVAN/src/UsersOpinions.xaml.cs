@@ -38,8 +38,8 @@ namespace MELVAVAN
 			Device.BeginInvokeOnMainThread(() =>
 				{
 					viewModel.ExecutesubmitOpinion();
-					// Each tap adds one more ItemAppearing handler and none is ever removed, so
-					// after several sends every appearing cell runs the scroll several times.
+					// The handler is removed first so that repeated sends keep only one.
+					lstContatos.ItemAppearing -= LstContatos_ItemAppearing;
 					lstContatos.ItemAppearing += LstContatos_ItemAppearing;
 				});
 		}
