@@ -39,10 +39,10 @@ namespace MELVAVAN.Droid
             if (Intent.Extras != null)
             {
                 notificationText = Intent.Extras.GetString("MessageText");
-                var notivationId = Intent.Extras.GetString("MID");
+                var notificationId = Intent.Extras.GetString("MID");
                 // Convert.ToInt32 returns 0 for a missing (null) "MID" extra, but throws
                 // FormatException if the text is not a number.
-                notificationValue = Convert.ToInt32(notivationId);
+                notificationValue = Convert.ToInt32(notificationId);
                     }
             else
             {

@@ -19,7 +19,7 @@ namespace MELVAVAN
 			{
 				Device.OpenUri(new Uri("http://portal.example/"));
 			};
-			img3.GestureRecognizers.Add(tapGestureRecognizer);
+			img.GestureRecognizers.Add(tapGestureRecognizer);
 			imgMenu.Clicked += ImgMenu_Clicked;
 			Content.GestureRecognizers.Add(new TapGestureRecognizer()
 			{

@@ -47,9 +47,9 @@ namespace MELVAVAN
         /// Show the custom popup
         /// </summary>
         /// <param name="popupView"></param>
-        /// <param name="width"> Divisor for the horizontal free space </param>
-        /// <param name="height"> Divisor for the vertical free space </param>
-        public void ShowPopup(View popupView, double width, int height)
+        /// <param name="horizontalDivisor"> Divisor for the horizontal free space </param>
+        /// <param name="verticalDivisor"> Divisor for the vertical free space </param>
+        public void ShowPopup(View popupView, double horizontalDivisor, int verticalDivisor)
         {
             // Hide and destroy the previous popup
             DismissPopup();
@@ -60,10 +60,10 @@ namespace MELVAVAN
             // Position is free space divided by the divisor: layout width 400, popup width 200,
             // divisor 2 gives x = (400 - 200) / 2 = 100, which centres it.
             content.InputTransparent = true;
-            // Calculate the x/y position from the free space divided by width/height
+            // Calculate the x/y position from the free space divided by the divisors
             Children.Add(popup,
-                Constraint.RelativeToParent((p) => (Width - popup.WidthRequest) / width),
-                Constraint.RelativeToParent((p) => (Height - popup.HeightRequest) / height),
+                Constraint.RelativeToParent((p) => (Width - popup.WidthRequest) / horizontalDivisor),
+                Constraint.RelativeToParent((p) => (Height - popup.HeightRequest) / verticalDivisor),
                 Constraint.RelativeToParent((p) => (popup.WidthRequest)),
                 Constraint.RelativeToParent((p) => (popup.HeightRequest)));
 

@@ -20,7 +20,7 @@ namespace MELVAVAN
             tapGestureRecognizer.Tapped += (sender, e) => {
                 Device.OpenUri(new System.Uri("http://www.devstudio.example/"));
             };
-            img2.GestureRecognizers.Add(tapGestureRecognizer);
+            img.GestureRecognizers.Add(tapGestureRecognizer);
 
             imgMenu.Clicked += ImgMenu_Clicked;
             // Tapping anywhere on the page dismisses an open popup, but only when the root content

@@ -10,14 +10,14 @@ namespace MELVAVAN
 			BindingContext = new TermsConditionViewModel(Navigation);
 			// Handler ignores the event argument and rereads Checked, keeping the button in step
 			// with each toggle.
-			chkCheckbox.CheckedChanged += Button_OnClicked;
+			chkCheckbox.CheckedChanged += ChkCheckbox_CheckedChanged;
 
             // Starts disabled so the bound command cannot run until the checkbox is ticked; the
             // XAML sets no initial enabled state.
             acceptBtn.IsEnabled = false;
 
 		}
-        async void Button_OnClicked(object sender, bool e)
+        async void ChkCheckbox_CheckedChanged(object sender, bool e)
         {
             if (chkCheckbox.Checked)
             {

@@ -39,18 +39,18 @@ namespace MELVAVAN
 				{
 					viewModel.ExecutesubmitOpinion();
 					// The handler is removed first so that repeated sends keep only one.
-					lstContatos.ItemAppearing -= LstContatos_ItemAppearing;
-					lstContatos.ItemAppearing += LstContatos_ItemAppearing;
+					lstOpinions.ItemAppearing -= LstOpinions_ItemAppearing;
+					lstOpinions.ItemAppearing += LstOpinions_ItemAppearing;
 				});
 		}
 
-		void LstContatos_ItemAppearing(object sender, ItemVisibilityEventArgs e)
+		void LstOpinions_ItemAppearing(object sender, ItemVisibilityEventArgs e)
 		{
 			// Always scrolls to the last entry so the newest opinion stays in view; the count
 			// check skips an empty or null list.
 			if (viewModel.LstCommon != null && viewModel.LstCommon.Count > 0)
 			{
-				lstContatos.ScrollTo(viewModel.LstCommon[viewModel.LstCommon.Count - 1], ScrollToPosition.MakeVisible, true);
+				lstOpinions.ScrollTo(viewModel.LstCommon[viewModel.LstCommon.Count - 1], ScrollToPosition.MakeVisible, true);
 			}
 		}
 		void ImgMenu_Clicked(object sender, EventArgs e)
@@ -67,7 +67,7 @@ namespace MELVAVAN
 				// appearing.
 				Device.BeginInvokeOnMainThread(() =>
 					{
-						lstContatos.ScrollTo(viewModel.LstCommon[viewModel.LstCommon.Count - 1], ScrollToPosition.End, true);
+						lstOpinions.ScrollTo(viewModel.LstCommon[viewModel.LstCommon.Count - 1], ScrollToPosition.End, true);
 					});
 			}
 		}
