@@ -64,7 +64,6 @@ namespace MELVAVAN.Droid
             // Deleting the instance id drops the old registration, so the token requested next is
             // a new one.
             instanceId.DeleteInstanceId();
-            var refreshedToken = instanceId.Token;
             DatabaseBuilder.SavePushNotificationInfo(new PushNotificationModel { ResistrationToken = instanceId.GetToken(GetString(Resource.String.gcm_defaultSenderId), FirebaseMessaging.InstanceIdScope) });
             // Every registered device joins the same "all" topic, so one message sent to that
             // topic reaches all of them.

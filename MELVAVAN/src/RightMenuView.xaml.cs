@@ -1,6 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Acr.UserDialogs;
@@ -15,7 +13,6 @@ namespace MELVAVAN
         /// from this one.
         /// </summary>
         public static RightMenuView INSTANCE;
-        PopupLayout PopupView;
         /// <summary>
         /// Tap counter for the profile entry, always read from the shared Instance. The first tap
         /// only counts. Once it reaches 1 it is never reset here, so every later tap pops the page.
@@ -51,9 +48,7 @@ namespace MELVAVAN
                     {
                         // Any failure is shown to the user as an alert carrying only the exception
                         // message.
-                        StringBuilder message = new StringBuilder();
-                        message.Append(ex.Message);
-                        UserDialogs.Instance.Alert(message.ToString());
+                        UserDialogs.Instance.Alert(ex.Message);
                     }
                 })
             });
@@ -77,9 +72,7 @@ namespace MELVAVAN
             }
             catch (Exception ex)
             {
-                StringBuilder message = new StringBuilder();
-                message.Append(ex.Message);
-                UserDialogs.Instance.Alert(message.ToString());
+                UserDialogs.Instance.Alert(ex.Message);
             }
         }
 

@@ -25,7 +25,7 @@ namespace MELVAVAN
                         // Content is re-read on every tap, so the cast yields null and nothing is
                         // dismissed if Content is not a PopupLayout.
                         PopupView = Content as PopupLayout;
-                        if (PopupView is PopupLayout)
+                        if (PopupView != null)
                         {
                             PopupView.DismissPopup();
                         }

@@ -1,7 +1,10 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
 namespace MELVAVAN
 {
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-	public partial class TermsCondition : global::Xamarin.Forms.ContentPage
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class TermsCondition : ContentPage
 	{
 		
 		public TermsCondition ()
@@ -17,7 +20,7 @@ namespace MELVAVAN
             acceptBtn.IsEnabled = false;
 
 		}
-        async void ChkCheckbox_CheckedChanged(object sender, bool e)
+        void ChkCheckbox_CheckedChanged(object sender, bool e)
         {
             if (chkCheckbox.Checked)
             {
